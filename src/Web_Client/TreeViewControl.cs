@@ -34,6 +34,7 @@ namespace Web_Client
         {
             // Reloads the list from the bookmark store before returning it, so the caller sees
             // what was last saved, not unsaved table edits.
+            deviceItemsList.Clear();
             bookmark.GetDeviceItemsRecord(deviceItemsList);
             return deviceItemsList;
         }
@@ -235,6 +236,7 @@ namespace Web_Client
         private void AddFolderNode(object sender, EventArgs e)
         {
             EditBox dialog = new EditBox();
+            dialog.lang = lang;
             dialog.Text = lang.T_FolderTitle;
             DialogResult dialogResult = dialog.ShowDialog();
             dialog.Dispose();
@@ -282,12 +284,7 @@ namespace Web_Client
                     dev.Password = dialog.pswd;
                     dev.Alias = dialog.alias;
                     DR.SetField<Device>(2, dev);
-                    if (!string.IsNullOrEmpty(dev.Alias))
-                    {
-                        this.SelectedNode.Text = dev.Alias;
-                    }
-                    // Text changes only for a non-empty alias. Clearing the alias keeps the old
-                    // label until the tree is rebuilt.
+                    this.SelectedNode.Text = (dev.Alias != string.Empty) ? dev.Alias : dev.Address + ":" + dev.Port;
                     RefreshBookMarkIni();
                 }
             }
@@ -348,7 +345,7 @@ namespace Web_Client
             }
             // Removing the node before RefreshNode matters: RefreshNode keeps only rows that still
             // have a tree node, so the rest are dropped and saved out.
-            this.Nodes.Remove(node);
+            node.Remove();
             RefreshNode();
 
             if (parantNode != null)
