@@ -86,8 +86,12 @@ namespace Web_Client.Tests
 
             Guid other = typeof(IOleObject).GUID, authenticate = typeof(IAuthenticate).GUID;
             IntPtr service;
-            Assert.Equal(unchecked((int)0x800C0011), ((interfaceBase.IServiceProvider)form).QueryService(ref other, ref authenticate, out service));
+            var provider = (interfaceBase.IServiceProvider)form;
+            Assert.Equal(unchecked((int)0x800C0011), provider.QueryService(ref other, ref authenticate, out service));
             Assert.Equal(IntPtr.Zero, service);
+            Assert.Equal(0, provider.QueryService(ref authenticate, ref authenticate, out service));
+            Assert.Same(form, Marshal.GetObjectForIUnknown(service));
+            Marshal.Release(service);
         }
 
         [Fact]
