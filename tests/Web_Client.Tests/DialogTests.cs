@@ -14,13 +14,6 @@ namespace Web_Client.Tests
             return lang;
         }
 
-        private static void ClickMenu(TreeViewControl tree, TreeNode node, int item, params Action<Form>[] answers)
-        {
-            tree.SelectedNode = node;
-            tree.CreateContextMenu();
-            Modal.Answer(() => tree.ContextMenu.MenuItems[item].PerformClick(), answers);
-        }
-
         [Fact]
         public void DeviceDialog_RefusesEmptyOrInvalidInput_AndGivesBackGoodInput()
         {
@@ -57,11 +50,11 @@ namespace Web_Client.Tests
         public void AddDevice_FromTheMenu_IsSaved_AndTheSameDeviceIsRefused()
         {
             TreeViewControl tree = Modal.Find<TreeViewControl>(new Form1(), "treeView");
-            ClickMenu(tree, null, 0, dialog => Modal.Fill(dialog, "textBoxIP", "127.0.0.1"));
+            Modal.ClickMenu(tree, null, "add Device", dialog => Modal.Fill(dialog, "textBoxIP", "127.0.0.1"));
             Assert.Equal("127.0.0.1:80", tree.Nodes[0].Nodes[0].Text);
             Assert.Contains("Address=127.0.0.1", File.ReadAllText(BookmarkFile));
 
-            ClickMenu(tree, tree.Nodes[0], 0, dialog => Modal.Fill(dialog, "textBoxIP", "127.0.0.1"), Modal.Message("Device item already exists"));
+            Modal.ClickMenu(tree, tree.Nodes[0], "add Device", dialog => Modal.Fill(dialog, "textBoxIP", "127.0.0.1"), Modal.Message("Device item already exists"));
             Assert.Single(tree.Nodes[0].Nodes);
             Assert.Single(tree.GetRecordDevices());
         }
@@ -70,7 +63,7 @@ namespace Web_Client.Tests
         public void AddFolder_FromTheMenu_IsSaved_AndABlankNameIsRefused()
         {
             TreeViewControl tree = Modal.Find<TreeViewControl>(new Form1(), "treeView");
-            ClickMenu(tree, tree.Nodes[0], 1, dialog =>
+            Modal.ClickMenu(tree, tree.Nodes[0], "add ner Folder", dialog =>
             {
                 Modal.Answer(() => Modal.Fill(dialog, "textBoxName", ""), Modal.Message("Name cannot be blank"));
                 Modal.Fill(dialog, "textBoxName", "Office");
@@ -84,14 +77,14 @@ namespace Web_Client.Tests
         public void Edit_ChangesTheDeviceAndItsLabel_AndRenamesAFolder()
         {
             TreeViewControl tree = Modal.Find<TreeViewControl>(new Form1(), "treeView");
-            ClickMenu(tree, tree.Nodes[0], 1, dialog => Modal.Fill(dialog, "textBoxName", "Office"));
-            ClickMenu(tree, tree.Nodes[0].Nodes[0], 0, dialog => Modal.Fill(dialog, "textBoxIP", "127.0.0.1", "textBoxAlias", "Gate"));
+            Modal.ClickMenu(tree, tree.Nodes[0], "add ner Folder", dialog => Modal.Fill(dialog, "textBoxName", "Office"));
+            Modal.ClickMenu(tree, tree.Nodes[0].Nodes[0], "add Device", dialog => Modal.Fill(dialog, "textBoxIP", "127.0.0.1", "textBoxAlias", "Gate"));
             TreeNode device = tree.Nodes[0].Nodes[0].Nodes[0];
             Assert.Equal("Gate", device.Text);
 
-            ClickMenu(tree, device, 0, dialog => Modal.Fill(dialog, "textBoxPort", "8080", "textBoxAlias", ""));
+            Modal.ClickMenu(tree, device, "edit", dialog => Modal.Fill(dialog, "textBoxPort", "8080", "textBoxAlias", ""));
             Assert.Equal("127.0.0.1:8080", device.Text);
-            ClickMenu(tree, tree.Nodes[0].Nodes[0], 3, dialog => Modal.Fill(dialog, "textBoxName", "Lab"));
+            Modal.ClickMenu(tree, tree.Nodes[0].Nodes[0], "edit", dialog => Modal.Fill(dialog, "textBoxName", "Lab"));
             Assert.Equal("Lab", tree.Nodes[0].Nodes[0].Text);
 
             var saved = tree.GetRecordDevices();

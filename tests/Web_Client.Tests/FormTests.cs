@@ -31,16 +31,6 @@ namespace Web_Client.Tests
             return dev;
         }
 
-        private static void ClickMenu(TreeViewControl tree, TreeNode node, string item, params Action<Form>[] answers)
-        {
-            tree.SelectedNode = node;
-            tree.CreateContextMenu();
-            MenuItem menuItem = null;
-            foreach (MenuItem m in tree.ContextMenu.MenuItems)
-                if (m.Text == item) menuItem = m;
-            Modal.Answer(() => menuItem.PerformClick(), answers);
-        }
-
         [Fact]
         public void Start_ShowsSavedFoldersAndDevicesUnderTheRoot()
         {
@@ -107,7 +97,7 @@ namespace Web_Client.Tests
             form.OpenPage(tree.Nodes[0].Nodes[1]);
             tree.load();
 
-            ClickMenu(tree, tree.Nodes[0].Nodes[0], "Remove", answer => answer.DialogResult = DialogResult.OK);
+            Modal.ClickMenu(tree, tree.Nodes[0].Nodes[0], "Remove", answer => answer.DialogResult = DialogResult.OK);
 
             Assert.Equal("Gate", Pages(form).TabPages[0].Text);
             Assert.Equal(1, Pages(form).TabCount);
@@ -116,7 +106,7 @@ namespace Web_Client.Tests
             Device saved = Assert.Single(tree.GetRecordDevices());
             Assert.Equal("1-0", saved.level);
 
-            ClickMenu(tree, tree.Nodes[0].Nodes[0], "Remove", answer => answer.DialogResult = DialogResult.Cancel);
+            Modal.ClickMenu(tree, tree.Nodes[0].Nodes[0], "Remove", answer => answer.DialogResult = DialogResult.Cancel);
             Assert.Single(tree.GetRecordDevices());
         }
 

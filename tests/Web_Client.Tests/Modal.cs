@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -71,6 +72,15 @@ namespace Web_Client.Tests
                 Assert.Equal(expected, (string)text.GetValue(box));
                 box.DialogResult = DialogResult.OK;
             };
+        }
+
+        /// <summary>Opens the node's context menu, as a right click does, and clicks an item.</summary>
+        public static void ClickMenu(TreeViewControl tree, TreeNode node, string item, params Action<Form>[] answers)
+        {
+            tree.SelectedNode = node;
+            tree.CreateContextMenu();
+            MenuItem menuItem = tree.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == item);
+            Answer(() => menuItem.PerformClick(), answers);
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
