@@ -309,7 +309,7 @@ namespace Web_Client
 
         public void WriteData(string address, string port, string name, string password, string alias, string level, string parant, int type)
         {
-            AddDeviceItem(address, port, name, password, alias);
+            InserteviceItem(deviceItems.Count, address, port, name, password, alias, level, parant, type);
 
             sectionId = deviceItems.Count - 1;  //create new section
 
@@ -331,6 +331,9 @@ namespace Web_Client
             }
 
             ModifyDeviceItem(userSectionId, address, port, name, password, alias);
+            deviceItems[userSectionId].level = level;
+            deviceItems[userSectionId].parant = parant;
+            deviceItems[userSectionId].type = type;
             WritePrivateProfileString(userSectionId.ToString(), "Address", address, dataFolderPath + dataRecord);
             WritePrivateProfileString(userSectionId.ToString(), "Port", port, dataFolderPath + dataRecord);
             WritePrivateProfileString(userSectionId.ToString(), "UserName", name, dataFolderPath + dataRecord);

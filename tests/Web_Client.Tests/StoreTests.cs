@@ -44,7 +44,7 @@ namespace Web_Client.Tests
             var store = new BookMarkIni();
             store.WriteData("127.0.0.1", "80", "admin", "admin", "A", "1-0", "0-0", 1);
             store.WriteData("127.0.0.2", "80", "admin", "admin", "B", "1-1", "0-0", 1);
-            store.WriteData(1, "127.0.0.3", "81", "admin", "admin", "C", "1-1", "0-0", 1);
+            store.WriteData(1, "127.0.0.3", "81", "admin", "admin", "C", "2-0", "1-0", 2);
             store.InserteviceItem(0, "127.0.0.4", "80", "admin", "admin", "D", "1-0", "0-0", 1);
 
             Assert.True(store.CheckDuplicatedDeviceItem(new Device { Address = "127.0.0.3", Port = "81", Username = "admin", Password = "admin" }));
@@ -52,8 +52,11 @@ namespace Web_Client.Tests
             Assert.Equal(2, store.CheckGetDuplicatedDeviceItem("127.0.0.3", "81", "admin", "admin", ""));
             Assert.Equal(-1, store.CheckGetDuplicatedDeviceItem("127.0.0.2", "80", "admin", "admin", ""));
 
-            store.DeleteDeviceItem(1);
-            Assert.Equal(new[] { "D", "C" }, Saved().ConvertAll(d => d.Alias).ToArray());
+            store.DeleteDeviceItem(0);
+            List<Device> saved = Saved();
+            Assert.Equal(new[] { "A", "1-0", "0-0", "C", "2-0", "1-0" },
+                new[] { saved[0].Alias, saved[0].level, saved[0].parant, saved[1].Alias, saved[1].level, saved[1].parant });
+            Assert.Equal(new[] { 1, 2 }, new[] { saved[0].type, saved[1].type });
         }
 
         [Fact]
