@@ -73,7 +73,9 @@ namespace Web_Client
 
         /// <summary>
         /// With no node, this returns the top-level rows, whose PID is empty. Otherwise it returns
-        /// rows whose PID is the node's "Level-Index", e.g. "1-2" for the third child at level 1.
+        /// rows whose PID is the node's name, its ID, e.g. "(0-0)1-2" for the third child at level 1,
+        /// or, as older files saved it, the node's "Level-Index", e.g. "1-2". Siblings' IDs differ
+        /// only in their last number, so the shorter ID comes first: "1-2" before "1-10".
         /// </summary>
         private IEnumerable<DataRow> GetTreeNodes(DataTable dt, TreeNode node = null)
         {
@@ -81,11 +83,11 @@ namespace Web_Client
             {
                 return dt.AsEnumerable()
                     .Where(r => r.Field<string>(PIDColIndex) == string.Empty)
-                    .OrderBy(r => r.Field<string>(IDColIndex));
+                    .OrderBy(r => r.Field<string>(IDColIndex).Length).ThenBy(r => r.Field<string>(IDColIndex));
             }
             string parant = string.Format("{0}-{1}", node.Level, node.Index);
-            return dt.AsEnumerable().Where(r => r.Field<string>(PIDColIndex) == parant)
-                   .OrderBy(r => r.Field<string>(IDColIndex));
+            return dt.AsEnumerable().Where(r => r.Field<string>(PIDColIndex) == node.Name || r.Field<string>(PIDColIndex) == parant)
+                   .OrderBy(r => r.Field<string>(IDColIndex).Length).ThenBy(r => r.Field<string>(IDColIndex));
         }
 
         private void CreateNode(DataTable dt, TreeNode node = null)
@@ -326,8 +328,7 @@ namespace Web_Client
 
             List<Device> deleteItem = new List<Device>();
             Device dev;
-            // Only rows directly under the node are collected, because their PID equals the node's
-            // position.
+            // Only rows directly under the node are collected, because their PID names the node.
             var childten = this.GetTreeNodes(this.dataTable, node);
             foreach (var item in childten)
             {
@@ -380,7 +381,7 @@ namespace Web_Client
             // known once it is in the tree.
             nodes.Add(newChildNode);
 
-            string parant = (newChildNode.Parent == null) ? string.Empty : string.Format("{0}-{1}", newChildNode.Parent.Level, newChildNode.Parent.Index);
+            string parant = (newChildNode.Parent == null) ? string.Empty : newChildNode.Parent.Name;
             string id = (parant == string.Empty) ? string.Format("{0}-{1}", newChildNode.Level, newChildNode.Index) : string.Format("({0}){1}-{2}", parant, newChildNode.Level, newChildNode.Index);
             dev.level = string.Format("{0}-{1}", newChildNode.Level, newChildNode.Index);
             dev.parant = parant;
@@ -432,7 +433,7 @@ namespace Web_Client
                 {
                     Device dev = row.Field<Device>(TextColIndex);
 
-                    string parant = (childNode.Parent == null) ? string.Empty : string.Format("{0}-{1}", childNode.Parent.Level, childNode.Parent.Index);
+                    string parant = (childNode.Parent == null) ? string.Empty : childNode.Parent.Name;
                     string id = (childNode.Parent == null) ? string.Format("{0}-{1}", childNode.Level, childNode.Index) : string.Format("({0}){1}-{2}", parant, childNode.Level, childNode.Index);
                     dev.level = string.Format("{0}-{1}", childNode.Level, childNode.Index);
                     dev.parant = parant;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Web_Client.interfaceBase;
@@ -36,17 +37,31 @@ namespace Web_Client.Tests
         {
             TreeViewControl tree = Tree(new Form1());
             tree.AddNode(NewFolder("Office"), 2);
+            tree.AddNode(NewFolder("Desk"), 2);
             tree.AddNode(NewDevice("127.0.0.1", ""), 1);
+            tree.SelectedNode = null;
+            tree.AddNode(NewFolder("Lab"), 2);
+            tree.AddNode(NewFolder("Bench"), 2);
+            tree.AddNode(NewDevice("127.0.0.2", "Scope"), 1);
+            var labels = new List<string> { "Office", "Lab" };
+            for (int i = 2; i < 11; i++)
+            {
+                tree.SelectedNode = null;
+                tree.AddNode(NewDevice("127.0.1." + i, ""), 1);
+                labels.Add("127.0.1." + i + ":8080");
+            }
 
             tree = Tree(new Form1());
             TreeNode root = tree.Nodes[0];
             Assert.Equal("Bookmark", root.Text);
-            TreeNode folder = root.Nodes[0];
-            Assert.Equal("Office", folder.Text);
+            Assert.Equal(labels, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            TreeNode folder = root.Nodes[0].Nodes[0];
+            Assert.Equal("Desk", folder.Text);
             Assert.Equal(0, folder.ImageIndex);
-            TreeNode device = folder.Nodes[0];
+            TreeNode device = Assert.Single(folder.Nodes.Cast<TreeNode>());
             Assert.Equal("127.0.0.1:8080", device.Text);
             Assert.Equal(1, device.ImageIndex);
+            Assert.Equal("Scope", Assert.Single(root.Nodes[1].Nodes[0].Nodes.Cast<TreeNode>()).Text);
             Assert.Equal(3, tree.ImageList.Images.Count);
         }
 
