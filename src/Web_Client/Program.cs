@@ -12,8 +12,8 @@ namespace Web_Client
         [STAThread]
         static void Main()
         {
-            // Any exception escaping the form's message loop is caught here. Only a trace line is
-            // written, and the process then exits quietly.
+            // Any exception escaping the form's message loop is caught here. A trace line with the
+            // exception is written, and the process then exits with a failure code.
             try
             {
                 Application.EnableVisualStyles();
@@ -22,7 +22,8 @@ namespace Web_Client
             }
             catch (Exception e)
             {
-                Trace.WriteLine("\nthrow appliaction\n");
+                Trace.WriteLine("\nthrow appliaction\n" + e);
+                Environment.ExitCode = 1;
             }
         }
     }

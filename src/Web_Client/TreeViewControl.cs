@@ -198,6 +198,8 @@ namespace Web_Client
                     menu.MenuItems.Add(lang.T_AddFolder, new EventHandler(AddFolderNode)); 
                     break;
             }
+            if (this.ContextMenu != null)
+                this.ContextMenu.Dispose();
             this.ContextMenu = menu;
         }
 
