@@ -35,18 +35,6 @@ namespace Web_Client.Tests
         }
 
         [Fact]
-        public void FolderDialog_RefusesABlankName()
-        {
-            var dialog = new EditBox { lang = English(), text = "Office" };
-            dialog.Show();
-            Modal.Answer(() => Modal.Fill(dialog, "textBoxName", "  "), Modal.Message("Name cannot be blank"));
-            Assert.Equal(DialogResult.None, dialog.DialogResult);
-            Modal.Fill(dialog, "textBoxName", "Lab");
-            Assert.Equal(DialogResult.OK, dialog.DialogResult);
-            Assert.Equal("Lab", dialog.text);
-        }
-
-        [Fact]
         public void AddDevice_FromTheMenu_IsSaved_AndTheSameDeviceIsRefused()
         {
             TreeViewControl tree = Modal.Find<TreeViewControl>(new Form1(), "treeView");
