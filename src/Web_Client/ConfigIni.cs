@@ -72,7 +72,7 @@ namespace Web_Client
         }
 
         // CyranexPlayer
-        public void SetMelredexPlayer(bool Value)
+        public void SetCyranexPlayer(bool Value)
         {
             WritePrivateProfileString("Base", "CyranexPlayer", Value ? "1" : "0", dataPath + fileName);
         }

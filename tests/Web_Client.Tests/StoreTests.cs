@@ -67,7 +67,7 @@ namespace Web_Client.Tests
             config.SetLanguage("2");
             config.SetCollapse("1");
             config.SetCollapseV("3");
-            config.SetMelredexPlayer(true);
+            config.SetCyranexPlayer(true);
             config.SetDevicInfo("Cam", "127.0.0.1", "8080", "admin", "pässword", "Gate");
 
             config = new ConfigIni();
