@@ -245,7 +245,7 @@ namespace Web_Client
             deviceItems.Add(tmpDevice);
         }
 
-        public void InserteviceItem(int userSectionId, string address, string port, string name, string password, string alias,string level,string parant,int type)
+        public void InsertDeviceItem(int userSectionId, string address, string port, string name, string password, string alias,string level,string parant,int type)
         {
             Device tmpDevice = new Device();
             tmpDevice.Address = address;
@@ -309,7 +309,7 @@ namespace Web_Client
 
         public void WriteData(string address, string port, string name, string password, string alias, string level, string parant, int type)
         {
-            InserteviceItem(deviceItems.Count, address, port, name, password, alias, level, parant, type);
+            InsertDeviceItem(deviceItems.Count, address, port, name, password, alias, level, parant, type);
 
             sectionId = deviceItems.Count - 1;  //create new section
 

@@ -45,7 +45,7 @@ namespace Web_Client.Tests
             store.WriteData("127.0.0.1", "80", "admin", "admin", "A", "1-0", "0-0", 1);
             store.WriteData("127.0.0.2", "80", "admin", "admin", "B", "1-1", "0-0", 1);
             store.WriteData(1, "127.0.0.3", "81", "admin", "admin", "C", "2-0", "1-0", 2);
-            store.InserteviceItem(0, "127.0.0.4", "80", "admin", "admin", "D", "1-0", "0-0", 1);
+            store.InsertDeviceItem(0, "127.0.0.4", "80", "admin", "admin", "D", "1-0", "0-0", 1);
 
             Assert.True(store.CheckDuplicatedDeviceItem(new Device { Address = "127.0.0.3", Port = "81", Username = "admin", Password = "admin" }));
             Assert.False(store.CheckDuplicatedDeviceItem(new Device { Address = "127.0.0.3", Port = "81", Username = "admin", Password = "other" }));
