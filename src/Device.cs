@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Web_Client.interfaceBase;
 
 public class Device
 {
@@ -12,7 +13,7 @@ public class Device
 
     public void Init()
     {
-        type = 1;
+        type = enumType.NODETYPE_DEVICE;
 
         Address = string.Empty;
         Port = string.Empty;

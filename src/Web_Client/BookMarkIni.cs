@@ -4,6 +4,7 @@ using System.Text;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Windows.Forms;
+using Web_Client.interfaceBase;
 
 namespace Web_Client
 {
@@ -18,7 +19,7 @@ namespace Web_Client
             userAlias = String.Empty;
             level = string.Empty;
             parant = string.Empty;
-            type = 1;
+            type = enumType.NODETYPE_DEVICE;
             dataFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/WEB Client/";
             dataRecord = "bookmark.ini";
             sectionId = 0;

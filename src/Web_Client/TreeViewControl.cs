@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Web_Client.interfaceBase;
 
 namespace Web_Client
 {
@@ -102,8 +103,8 @@ namespace Web_Client
                 newNode.Text = (dev.Alias != string.Empty) ? dev.Alias : dev.Address + ":" + dev.Port;
                 // Only devices (type 1) get the camera image. The root and folders get the folder
                 // image.
-                newNode.ImageIndex = (dev.type == 1)?1:0;
-                newNode.SelectedImageIndex =(dev.type == 1)?1:0;
+                newNode.ImageIndex = (dev.type == enumType.NODETYPE_DEVICE)?1:0;
+                newNode.SelectedImageIndex =(dev.type == enumType.NODETYPE_DEVICE)?1:0;
                 if (node == null)
                     this.Nodes.Add(newNode);
                 else
@@ -135,7 +136,7 @@ namespace Web_Client
             dev.Address = "0.0.0.0:80";
             dev.level = level;
             dev.parant = string.Empty;
-            dev.type = 0;
+            dev.type = enumType.NODETYPE_ROOT;
             dev.Alias = lang.bookmarkGroupBoxStr;
             // This root row is never saved, because RefreshBookMarkIni skips type 0.
             dt.Rows.Add(new object[] { dev.level, dev.parant, dev });
@@ -176,16 +177,16 @@ namespace Web_Client
             ContextMenu menu = new ContextMenu();
             switch (nodeType)
             {
-                case 0:
+                case enumType.NODETYPE_ROOT:
                     menu.MenuItems.Add(lang.T_AddDevice, new EventHandler(AddNode));
                     menu.MenuItems.Add(lang.T_AddFolder, new EventHandler(AddFolderNode));
                     break;
-                case 1:
+                case enumType.NODETYPE_DEVICE:
                     menu.MenuItems.Add(lang.T_Edit, new EventHandler(EditNode));
                     menu.MenuItems.Add("-");
                     menu.MenuItems.Add(lang.T_Remove, new EventHandler(DeleteNode));
                     break;
-                case 2:
+                case enumType.NODETYPE_FOLDER:
                     menu.MenuItems.Add(lang.T_AddDevice, new EventHandler(AddNode));
                     menu.MenuItems.Add(lang.T_AddFolder, new EventHandler(AddFolderNode));
                     menu.MenuItems.Add("-");
@@ -217,7 +218,7 @@ namespace Web_Client
             dialog.Dispose();
             if (dialogResult == DialogResult.OK)
             {
-                newDev.type = 1;
+                newDev.type = enumType.NODETYPE_DEVICE;
                 newDev.Address = dialog.ip;
                 newDev.Port = dialog.port;
                 newDev.Username = dialog.user;
@@ -234,7 +235,7 @@ namespace Web_Client
 
             // Only reached after OK with no duplicate. Every cancel or duplicate path returns
             // before this line.
-            AddNode(newDev, 1);
+            AddNode(newDev, enumType.NODETYPE_DEVICE);
         }
 
         private void AddFolderNode(object sender, EventArgs e)
@@ -248,14 +249,14 @@ namespace Web_Client
             newDev.Init();
             if (dialogResult == DialogResult.OK)
             {
-                newDev.type = 2;
+                newDev.type = enumType.NODETYPE_FOLDER;
                 newDev.Alias = dialog.text;
                 newDev.Address = "0.0.0.0:80";
             }
             else
                 return;
 
-            AddNode(newDev,2);
+            AddNode(newDev,enumType.NODETYPE_FOLDER);
         }
 
         private void EditNode(object sender, EventArgs e)
@@ -268,7 +269,7 @@ namespace Web_Client
                 return;
 
             Device dev = DR.Field<Device>(TextColIndex);
-            if (dev.type == 1)
+            if (dev.type == enumType.NODETYPE_DEVICE)
             {
                 RecordDialog dialog = new RecordDialog();
                 dialog.lang = lang;
@@ -287,7 +288,7 @@ namespace Web_Client
                     dev.Username = dialog.user;
                     dev.Password = dialog.pswd;
                     dev.Alias = dialog.alias;
-                    DR.SetField<Device>(2, dev);
+                    DR.SetField<Device>(TextColIndex, dev);
                     this.SelectedNode.Text = (dev.Alias != string.Empty) ? dev.Alias : dev.Address + ":" + dev.Port;
                     RefreshBookMarkIni();
                 }
@@ -303,7 +304,7 @@ namespace Web_Client
                 if (dialogResult == DialogResult.OK)
                 {
                     dev.Alias = dialog.text;
-                    DR.SetField<Device>(2, dev);
+                    DR.SetField<Device>(TextColIndex, dev);
                     if (!string.IsNullOrEmpty(dev.Alias))
                     {
                         this.SelectedNode.Text = dev.Alias;
@@ -367,7 +368,7 @@ namespace Web_Client
         /// With nothing selected, the new item goes under Nodes[0], the root bookmark node. This
         /// requires load to have run.
         /// </summary>
-        public void AddNode(Device dev, int pType = 1)
+        public void AddNode(Device dev, int pType = enumType.NODETYPE_DEVICE)
         {
             TreeNodeCollection nodes;
             if (this.SelectedNode == null)
@@ -377,8 +378,8 @@ namespace Web_Client
                 
             TreeNode newChildNode = new TreeNode();
             newChildNode.Text = (dev.Alias != string.Empty)? dev.Alias:dev.Address + ":"+dev.Port;
-            newChildNode.ImageIndex = (dev.type == 1)?1:0;
-            newChildNode.SelectedImageIndex =(dev.type == 1)?1:0;
+            newChildNode.ImageIndex = (dev.type == enumType.NODETYPE_DEVICE)?1:0;
+            newChildNode.SelectedImageIndex =(dev.type == enumType.NODETYPE_DEVICE)?1:0;
             // The node is added before the IDs are computed, because Level and Index are only
             // known once it is in the tree.
             nodes.Add(newChildNode);
@@ -514,7 +515,7 @@ namespace Web_Client
                 Device dev = dr.Field<Device>(TextColIndex);
                 // The type 0 root is left out, so only devices and folders are written to the
                 // bookmark store.
-                if (dev.type != 0) { list.Add(dev); }
+                if (dev.type != enumType.NODETYPE_ROOT) { list.Add(dev); }
             }
             bookmark.RefreshDeviceItemRecord(list);
             // Reloads the store after writing, so GetDeviceItemsRecord returns the new contents.
