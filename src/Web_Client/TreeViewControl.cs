@@ -143,13 +143,8 @@ namespace Web_Client
 
             foreach (Device deviceItem in deviceItemsList)
             {
-                Device dev2 = deviceItem;
-                int type = dev2.type;
-                string level2 = dev2.level;
-                string Alias = dev2.Alias;
-                string Address = dev2.Address;
-                string Port = dev2.Port;
-                string parant = dev2.parant;
+                string level2 = deviceItem.level;
+                string parant = deviceItem.parant;
                 // A child's ID is "(parent)level", e.g. "(0-0)1-3". This is the same form AddNode
                 // and ReFreshTreeData produce, so GetDataRow can match node names.
                 string id = (parant == string.Empty) ? level2 : ("(" + parant + ")" + level2);
@@ -160,8 +155,7 @@ namespace Web_Client
                     noAliasID++;
                     id = "0-" + noAliasID.ToString();
                 }
-                string pid = parant;
-                dt.Rows.Add(new object[] { id, pid, dev2 });
+                dt.Rows.Add(new object[] { id, parant, deviceItem });
             }
             return dt;
         }
