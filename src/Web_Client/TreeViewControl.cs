@@ -127,7 +127,7 @@ namespace Web_Client
             dt.Columns.Add("PID", typeof(string));
             dt.Columns.Add("Device", typeof(Device));
 
-            int noAliasID = 0;
+            int emptyIdCount = 0;
             // The root row always has ID "0-0" and an empty PID, so it is the single top-level
             // node that all saved items hang under.
             string level = "0-0";
@@ -152,8 +152,8 @@ namespace Web_Client
                 // get a generated "0-n" ID, counting n from 1.
                 if (id == string.Empty || id == null)
                 {
-                    noAliasID++;
-                    id = "0-" + noAliasID.ToString();
+                    emptyIdCount++;
+                    id = "0-" + emptyIdCount.ToString();
                 }
                 dt.Rows.Add(new object[] { id, parant, deviceItem });
             }
